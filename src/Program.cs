@@ -46,6 +46,7 @@ namespace BmpToRaw
                     bw.Flush();
                     sw.Flush();
                     sw.Close();
+                    bmp.Dispose();
                 }
             }
             else
